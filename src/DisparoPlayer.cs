@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DisparoPlayer : MonoBehaviour
+{
+    public float vida;
+}

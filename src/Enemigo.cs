@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Enemigo : MonoBehaviour
+{
+    public float vida;
+}

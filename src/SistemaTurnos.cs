@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SistemaTurnos : MonoBehaviour
+{
+    public bool Multijugador;
+}
